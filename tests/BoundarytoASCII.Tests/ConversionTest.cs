@@ -28,7 +28,6 @@ namespace BoundarytoASCII.Tests
             var start = new ProcessStartInfo("mono", new[] { ProgramPath(), input, output }) { RedirectStandardOutput = true };
             start.Environment["LC_ALL"] = "C";
             using Process program = Process.Start(start);
-            var stdout = program.StandardOutput.ReadToEndAsync();
             for (int tries = 0; !program.WaitForExit(500); tries++)
             {
                 if (tries == 60)
@@ -42,7 +41,7 @@ namespace BoundarytoASCII.Tests
 
             Assert.Equal(0, program.ExitCode);
             Assert.Equal(new[] { "xmin xmax deltax: -3.25 4 7.25", "ymin ymax deltay: -1.5 7.75 9.25" },
-                stdout.Result.Split('\n', StringSplitOptions.RemoveEmptyEntries));
+                program.StandardOutput.ReadToEnd().Split('\n', StringSplitOptions.RemoveEmptyEntries));
             Assert.Equal(new[] { "4", "closed", "12.5", "1;-1.5", "-3.25;2", "4;5", "0.5;7.75", "" },
                 File.ReadAllLines(output));
         }
