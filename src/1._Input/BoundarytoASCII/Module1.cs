@@ -91,7 +91,7 @@ namespace ConsoleApplication1
 
         public static string Tilename(string nomefile)
         {
-            int e = default(int);
+            int e = nomefile.Length;
             int endIndex = checked(nomefile.Length - 1);
             int i = 0;
             while (i <= endIndex)
