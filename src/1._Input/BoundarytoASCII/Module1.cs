@@ -22,25 +22,25 @@ namespace ConsoleApplication1
             filein = commandLineArgs[1];
             fileout = commandLineArgs[2];
             double x = 100000000.0;
-            Module1.BCOORD bc;
+            BCOORD bc;
             double xmin = x;
             double xmax = -x;
             double ymin = x;
             double ymax = -x;
-            Module1.BOUNDOBJ bounds = new Module1.BOUNDOBJ();
-            List<Module1.BCOORD> BcoordList = new List<Module1.BCOORD>();
+            BOUNDOBJ bounds = new BOUNDOBJ();
+            List<BCOORD> BcoordList = new List<BCOORD>();
             BinaryReader StreamXYZReader = new BinaryReader(File.Open(filein, FileMode.Open));
             try
             {
                 bounds.NumV = StreamXYZReader.ReadInt32();
                 bounds.BorderType = StreamXYZReader.ReadString();
                 bounds.BorderCoord = StreamXYZReader.ReadDouble();
-                bounds.BcoordList = new List<Module1.BCOORD>();
+                bounds.BcoordList = new List<BCOORD>();
                 int endIndex = checked(bounds.NumV - 1);
                 int i = 0;
                 while (i <= endIndex)
                 {
-                    bc = new Module1.BCOORD();
+                    bc = new BCOORD();
                     bc.xc = StreamXYZReader.ReadDouble();
                     bc.yc = StreamXYZReader.ReadDouble();
                     bounds.BcoordList.Add(bc);
@@ -71,16 +71,16 @@ namespace ConsoleApplication1
             }
             Console.WriteLine("xmin xmax deltax: " + Conversions.ToString(xmin) + " " + Conversions.ToString(xmax) + " " + Conversions.ToString(xmax - xmin));
             Console.WriteLine("ymin ymax deltay: " + Conversions.ToString(ymin) + " " + Conversions.ToString(ymax) + " " + Conversions.ToString(ymax - ymin));
-            Module1.GeomstreamWriter = new StreamWriter(fileout, false);
-            Module1.GeomstreamWriter.WriteLine(bounds.NumV);
-            Module1.GeomstreamWriter.WriteLine(bounds.BorderType);
-            Module1.GeomstreamWriter.WriteLine(bounds.BorderCoord);
-            foreach (Module1.BCOORD current in bounds.BcoordList)
+            GeomstreamWriter = new StreamWriter(fileout, false);
+            GeomstreamWriter.WriteLine(bounds.NumV);
+            GeomstreamWriter.WriteLine(bounds.BorderType);
+            GeomstreamWriter.WriteLine(bounds.BorderCoord);
+            foreach (BCOORD current in bounds.BcoordList)
             {
-                Module1.GeomstreamWriter.WriteLine(Conversions.ToString(current.xc) + ";" + Conversions.ToString(current.yc));
+                GeomstreamWriter.WriteLine(Conversions.ToString(current.xc) + ";" + Conversions.ToString(current.yc));
             }
-            Module1.GeomstreamWriter.WriteLine("");
-            Module1.GeomstreamWriter.Close();
+            GeomstreamWriter.WriteLine("");
+            GeomstreamWriter.Close();
         }
 
         public static string ConvLocal(string outstr)
@@ -117,7 +117,7 @@ namespace ConsoleApplication1
             public int NumV;
             public string BorderType;
             public double BorderCoord;
-            public List<Module1.BCOORD> BcoordList;
+            public List<BCOORD> BcoordList;
         }
     }
 }
