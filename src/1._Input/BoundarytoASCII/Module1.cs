@@ -28,7 +28,6 @@ namespace ConsoleApplication1
             double ymin = x;
             double ymax = -x;
             BOUNDOBJ bounds = new BOUNDOBJ();
-            List<BCOORD> BcoordList = new List<BCOORD>();
             BinaryReader StreamXYZReader = new BinaryReader(File.Open(filein, FileMode.Open));
             try
             {
