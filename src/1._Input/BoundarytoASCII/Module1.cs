@@ -21,12 +21,12 @@ namespace ConsoleApplication1
             string[] commandLineArgs = Environment.GetCommandLineArgs();
             filein = commandLineArgs[1];
             fileout = commandLineArgs[2];
-            double x = 100000000.0;
+            double initialExtent = 100000000.0;
             BCOORD bc;
-            double xmin = x;
-            double xmax = -x;
-            double ymin = x;
-            double ymax = -x;
+            double xmin = initialExtent;
+            double xmax = -initialExtent;
+            double ymin = initialExtent;
+            double ymax = -initialExtent;
             BOUNDOBJ bounds = new BOUNDOBJ();
             BinaryReader StreamXYZReader = new BinaryReader(File.Open(filein, FileMode.Open));
             try
